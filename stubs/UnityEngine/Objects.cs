@@ -18,9 +18,9 @@ namespace UnityEngine {
 		public GameObject gameObject;
 		internal bool started;
 
-		public override string name { get { return gameObject.name; } set { gameObject.name = value; } }
+		public override string name { get { return gameObject.name; } }
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 
 		public T GetComponent<T> () where T : class {
 			return gameObject.GetComponent<T> ();
@@ -93,7 +93,7 @@ namespace UnityEngine {
 	public class Transform : Component {
 		public Vector3 position;
 
-		public Vector3 localPosition { get { return position; } set { position = value; } }
+		public Vector3 localPosition { get { return position; } }
 
 		public void Translate (Vector3 translation) {
 			position = new Vector3 (position.x + translation.x, position.y + translation.y, position.z + translation.z);
