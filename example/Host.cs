@@ -205,16 +205,16 @@ public static class Host {
 		Console.WriteLine (head);
 		foreach (GameObject o in Engine.objects) {
 			string line = "  " + o.name + (o.activeSelf ? "" : " (inactive)") + " at " + F (o.transform.position.x) + ", " + F (o.transform.position.y);
-			if (o.GetComponent<GUIText> () != null)
-				line += ", text '" + o.GetComponent<GUIText> ().text + "'";
-			if (o.GetComponent<TextMesh> () != null)
-				line += ", text '" + o.GetComponent<TextMesh> ().text + "'";
-			if (o.GetComponent<Rigidbody2D> () != null)
-				line += ", velocity " + F (o.GetComponent<Rigidbody2D> ().velocity.x) + ", " + F (o.GetComponent<Rigidbody2D> ().velocity.y);
-			if (o.GetComponent<SpriteRenderer> () != null && o.GetComponent<SpriteRenderer> ().sprite != null)
-				line += ", sprite " + o.GetComponent<SpriteRenderer> ().sprite.name;
-			if (o.GetComponent<AudioSource> () != null && o.GetComponent<AudioSource> ().isPlaying)
-				line += ", played " + o.GetComponent<AudioSource> ().clip.name;
+			if (o.GetComponent<GUIText> () is GUIText guiText)
+				line += ", text '" + guiText.text + "'";
+			if (o.GetComponent<TextMesh> () is TextMesh textMesh)
+				line += ", text '" + textMesh.text + "'";
+			if (o.GetComponent<Rigidbody2D> () is Rigidbody2D body)
+				line += ", velocity " + F (body.velocity.x) + ", " + F (body.velocity.y);
+			if (o.GetComponent<SpriteRenderer> () is SpriteRenderer renderer && renderer.sprite != null)
+				line += ", sprite " + renderer.sprite.name;
+			if (o.GetComponent<AudioSource> () is AudioSource source && source.isPlaying)
+				line += ", played " + source.clip.name;
 			Console.WriteLine (line);
 		}
 		foreach (var pref in PlayerPrefs.ints)

@@ -22,12 +22,8 @@ public class GameTests {
 			Host.Do (line);
 	}
 
-	static GameObject Find (string name) {
-		return GameObject.Find (name);
-	}
-
 	static string Text (string name) {
-		return Find (name).GetComponent<GUIText> ().text;
+		return GameObject.Find (name).GetComponent<GUIText> ().text;
 	}
 
 	[Fact]
@@ -40,13 +36,13 @@ public class GameTests {
 	[Fact]
 	public void ExitDialogBlocksPlayAndRateUntilNoAndYesQuits () {
 		Start ("mainmenu");
-		Assert.Null (Find ("exit"));
+		Assert.Null (GameObject.Find ("exit"));
 		Do ("key escape", "click play", "click rate");
 		Assert.Equal ("mainmenu", Host.scene);
-		Assert.NotNull (Find ("exit"));
+		Assert.NotNull (GameObject.Find ("exit"));
 		Assert.DoesNotContain ("market://", output.ToString ());
 		Do ("click no", "click rate");
-		Assert.Null (Find ("exit"));
+		Assert.Null (GameObject.Find ("exit"));
 		Assert.Contains ("market://details?id=", output.ToString ());
 		Do ("key escape", "click yes");
 		Assert.True (Application.quitting);
@@ -55,10 +51,10 @@ public class GameTests {
 	[Fact]
 	public void CarPickerShowsSavedCoinsLocksCarsAndPicksCar1 () {
 		Start ("CarSelect", 150);
-		Assert.Equal (" 150", Find ("coins").GetComponent<TextMesh> ().text);
+		Assert.Equal (" 150", GameObject.Find ("coins").GetComponent<TextMesh> ().text);
 		Assert.Equal (" 150", Text ("cointext"));
 		for (int n = 2; n <= 6; n++)
-			Assert.NotNull (Find ("lock" + n));
+			Assert.NotNull (GameObject.Find ("lock" + n));
 		Do ("click car1");
 		Assert.Equal (1, PlayerPrefs.GetInt ("car"));
 		Assert.Equal ("SceneSelect", Host.scene);
@@ -73,7 +69,7 @@ public class GameTests {
 	public void LockedCarSellsAtItsPriceAndUnlockPanelBlocksPickingUntilCancel (int car, int price) {
 		Start ("CarSelect", price - 1);
 		Do ("click car" + car, "click car1");
-		Assert.NotNull (Find ("unlockbg"));
+		Assert.NotNull (GameObject.Find ("unlockbg"));
 		Assert.Equal ("CarSelect", Host.scene);
 		Assert.Equal (price - 1, PlayerPrefs.GetInt ("TotalCoins"));
 		Do ("click cancel");
@@ -81,12 +77,12 @@ public class GameTests {
 		Do ("click car" + car);
 		Assert.Equal (7, PlayerPrefs.GetInt ("TotalCoins"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("car" + car));
-		Assert.Null (Find ("lock" + car));
+		Assert.Null (GameObject.Find ("lock" + car));
 		Assert.Equal ("CarSelect", Host.scene);
 		Do ("click car" + (car == 2 ? 3 : 2), "click car" + car);
 		Assert.Equal ("CarSelect", Host.scene);
 		Do ("click cancel", "click car" + car);
-		Assert.Null (Find ("unlockbg"));
+		Assert.Null (GameObject.Find ("unlockbg"));
 		Assert.Equal (car, PlayerPrefs.GetInt ("car"));
 		Assert.Equal ("SceneSelect", Host.scene);
 	}
@@ -102,7 +98,7 @@ public class GameTests {
 	[Fact]
 	public void DragScrollsRowWithinItsLimits () {
 		Start ("CarSelect");
-		Transform row = Find ("row").transform;
+		Transform row = GameObject.Find ("row").transform;
 		Do ("drag 100");
 		Assert.Equal (1, row.position.x, 4);
 		Do ("drag 650", "drag 50");
@@ -133,16 +129,16 @@ public class GameTests {
 	[Fact]
 	public void PauseStopsTimeSoundAndBackdropAndResumeUndoesThem () {
 		Start ("path");
-		Transform backdrop = Find ("backdrop").transform;
+		Transform backdrop = GameObject.Find ("backdrop").transform;
 		Do ("click pause");
 		float x = backdrop.position.x;
 		Do ("frames 5");
-		Assert.NotNull (Find ("pause panel"));
+		Assert.NotNull (GameObject.Find ("pause panel"));
 		Assert.Equal (0, Time.timeScale);
 		Assert.Equal (0, AudioListener.volume);
 		Assert.Equal (x, backdrop.position.x);
 		Do ("click resume 1", "frames 5");
-		Assert.Null (Find ("pause panel"));
+		Assert.Null (GameObject.Find ("pause panel"));
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal (1, AudioListener.volume);
 		Assert.True (backdrop.position.x < x);
@@ -165,13 +161,13 @@ public class GameTests {
 		Start ("path", 1000);
 		string[] tags = { "coin1", "coin2", "coin3", "coin4", "coin5" };
 		int[] totals = { 1005, 1015, 1065, 1165, 1665 };
-		AudioSource sound = Find ("player").GetComponent<AudioSource> ();
+		AudioSource sound = GameObject.Find ("player").GetComponent<AudioSource> ();
 		for (int i = 0; i < tags.Length; i++) {
 			sound.isPlaying = false;
 			Do ("hit " + tags [i]);
 			Assert.Equal (totals [i], PlayerPrefs.GetInt ("TotalCoins"));
 			Assert.Equal (" " + totals [i], Text ("coin text"));
-			Assert.Equal (40, Find (tags [i]).GetComponent<Rigidbody2D> ().velocity.x);
+			Assert.Equal (40, GameObject.Find (tags [i]).GetComponent<Rigidbody2D> ().velocity.x);
 			Assert.Equal ("coin", sound.clip.name);
 			Assert.True (sound.isPlaying);
 		}
@@ -180,7 +176,7 @@ public class GameTests {
 	[Fact]
 	public void DistanceShowsFarthestWholeUnitsAndNeverDrops () {
 		Start ("path");
-		Transform player = Find ("player").transform;
+		Transform player = GameObject.Find ("player").transform;
 		player.position = new Vector3 (3.7f, 0, 0);
 		Do ("frames 1");
 		Assert.Equal (" 3", Text ("distance text"));
@@ -195,30 +191,30 @@ public class GameTests {
 		control.Instance.barDisplay = 0.5f;
 		Do ("hit fules");
 		Assert.Equal (0, control.Instance.barDisplay);
-		Assert.Null (Find ("fules"));
+		Assert.Null (GameObject.Find ("fules"));
 	}
 
 	[Fact]
 	public void TimerInvokeRemovesItsObjectOnTheCallAfterDestryAfterCalls () {
 		Start ("path");
 		Do ("send player TimerInvoke", "send player TimerInvoke");
-		Assert.NotNull (Find ("player"));
+		Assert.NotNull (GameObject.Find ("player"));
 		Do ("send player TimerInvoke");
-		Assert.Null (Find ("player"));
+		Assert.Null (GameObject.Find ("player"));
 	}
 
 	[Fact]
 	public void ReturnDrivesPlayerRight () {
 		Start ("path");
 		Do ("key return", "frames 4");
-		Assert.Equal (10, Find ("player").GetComponent<Rigidbody2D> ().velocity.x);
-		Assert.Equal (1, Find ("player").transform.position.x, 4);
+		Assert.Equal (10, GameObject.Find ("player").GetComponent<Rigidbody2D> ().velocity.x);
+		Assert.Equal (1, GameObject.Find ("player").transform.position.x, 4);
 	}
 
 	[Fact]
 	public void GuiButtonNudgesMonsterAndSpritesToggle () {
 		Start ("path");
-		SpriteRenderer monster = Find ("monster").GetComponent<SpriteRenderer> ();
+		SpriteRenderer monster = GameObject.Find ("monster").GetComponent<SpriteRenderer> ();
 		Assert.Equal ("sprite1", monster.sprite.name);
 		Do ("click 400 450");
 		Assert.Equal (600 + 600 * 0.02f * 10, monster.transform.position.x, 3);

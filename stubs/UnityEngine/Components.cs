@@ -58,7 +58,7 @@ namespace UnityEngine {
 		}
 
 		public Ray ScreenPointToRay (Vector3 position) {
-			return new Ray (new Vector3 (position.x, position.y, transform.position.z), new Vector3 (0, 0, 1));
+			return new Ray { origin = new Vector3 (position.x, position.y, transform.position.z) };
 		}
 	}
 }

@@ -49,21 +49,16 @@ namespace UnityEngine {
 		}
 	}
 
+	// Every ray looks along +z.
 	public struct Ray {
 		public Vector3 origin;
-		public Vector3 direction;
-
-		public Ray (Vector3 origin, Vector3 direction) {
-			this.origin = origin;
-			this.direction = direction;
-		}
 	}
 
 	public struct RaycastHit {
 		public Collider collider;
 	}
 
-	public enum TouchPhase { Began, Moved, Ended }
+	public enum TouchPhase { Moved }
 
 	public struct Touch {
 		public TouchPhase phase;
