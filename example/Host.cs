@@ -17,7 +17,7 @@ public static class Host {
 	public static void Load (string name) {
 		Console.WriteLine ("scene " + name);
 		Application.levelToLoad = null;
-		scene = name;
+		scene = Application.loadedLevelName = name;
 		Engine.objects.Clear ();
 		GameObject camera = Make ("Main Camera", 0, 0, false);
 		camera.tag = "MainCamera";

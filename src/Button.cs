@@ -28,7 +28,7 @@ public class Button : MonoBehaviour {
 		ray = Camera.main.ScreenPointToRay (Input.mousePosition);
 		if (Physics.Raycast (ray, out hit)) {
 			if (Input.GetMouseButtonDown (0)) {
-				if (transform.name == "monster") {
+				if (hit.collider.name == "monster") {
 					transform.Translate(new Vector2(transform.position.x*Time.deltaTime*10,0));
 				}
 			}

@@ -57,10 +57,10 @@ public class CarSelect : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		// This refreshes every frame from PlayerPrefs, so a purchase shows at once. coinsTM is set
-		// only in Start.
+		// This refreshes every frame from PlayerPrefs, so a purchase shows at once.
 		string str = " " + PlayerPrefs.GetInt("TotalCoins");
 			cointext.text = str;
+			coinsTM.text = str;
 
         if (Input.GetKeyDown("escape"))
         {

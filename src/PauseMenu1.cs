@@ -46,7 +46,7 @@ public class PauseMenu1 : MonoBehaviour {
 				}
 				else if (hit.collider.name == "restart")
 				{
-					Application.Quit();
+					Application.LoadLevel(Application.loadedLevelName);
 				
 				}
 				else if (hit.collider.name == "MenuButton")

@@ -145,15 +145,18 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void PauseMenuButtonLoadsMenuRunningAndRestartQuits () {
+	public void PauseMenuButtonLoadsMenuRunningAndRestartReloadsLevel () {
 		Start ("path");
 		Do ("click pause", "click MenuButton");
 		Assert.Equal ("Menu", Host.scene);
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal (1, AudioListener.volume);
 		Start ("path");
-		Do ("click restart");
-		Assert.True (Application.quitting);
+		Do ("click pause", "click restart");
+		Assert.False (Application.quitting);
+		Assert.Equal ("path", Host.scene);
+		Assert.Equal (1, Time.timeScale);
+		Assert.Null (GameObject.Find ("pause panel"));
 	}
 
 	[Fact]
@@ -212,12 +215,16 @@ public class GameTests {
 	}
 
 	[Fact]
-	public void GuiButtonNudgesMonsterAndSpritesToggle () {
+	public void TapOnMonsterOrGuiButtonNudgesMonsterAndSpritesToggle () {
 		Start ("path");
 		SpriteRenderer monster = GameObject.Find ("monster").GetComponent<SpriteRenderer> ();
 		Assert.Equal ("sprite1", monster.sprite.name);
+		Do ("click resume 1");
+		Assert.Equal (600, monster.transform.position.x);
 		Do ("click 400 450");
 		Assert.Equal (600 + 600 * 0.02f * 10, monster.transform.position.x, 3);
+		Do ("click monster");
+		Assert.Equal (720 + 720 * 0.02f * 10, monster.transform.position.x, 3);
 		Do ("send monster ChangeTheDamnSprite");
 		Assert.Equal ("sprite2", monster.sprite.name);
 		Do ("send monster ChangeTheDamnSprite");

@@ -88,6 +88,7 @@ namespace UnityEngine {
 	// What the scripts ask of the application is kept for the host to carry out.
 	public static class Application {
 		public static string levelToLoad;
+		public static string loadedLevelName;
 		public static bool quitting;
 		public static string openedURL;
 
