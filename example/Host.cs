@@ -5,7 +5,6 @@ using System.Globalization;
 using UnityEngine;
 
 public static class Host {
-	public static string scene;
 
 	public static void Main () {
 		Load ("mainmenu");
@@ -17,7 +16,7 @@ public static class Host {
 	public static void Load (string name) {
 		Console.WriteLine ("scene " + name);
 		Application.levelToLoad = null;
-		scene = Application.loadedLevelName = name;
+		Application.loadedLevelName = name;
 		Engine.objects.Clear ();
 		GameObject camera = Make ("Main Camera", 0, 0, false);
 		camera.tag = "MainCamera";
@@ -198,7 +197,7 @@ public static class Host {
 	}
 
 	static void Show () {
-		string head = "scene " + scene + ", timeScale " + F (Time.timeScale) + ", volume " + F (AudioListener.volume);
+		string head = "scene " + Application.loadedLevelName + ", timeScale " + F (Time.timeScale) + ", volume " + F (AudioListener.volume);
 		foreach (GameObject o in Engine.objects)
 			if (o.GetComponent<control> () != null)
 				head += ", fuel bar " + F (control.Instance.barDisplay);

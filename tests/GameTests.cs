@@ -30,7 +30,7 @@ public class GameTests {
 	public void MainMenuPlayLoadsCarPicker () {
 		Start ("mainmenu");
 		Do ("click play");
-		Assert.Equal ("CarSelect", Host.scene);
+		Assert.Equal ("CarSelect", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -38,7 +38,7 @@ public class GameTests {
 		Start ("mainmenu");
 		Assert.Null (GameObject.Find ("exit"));
 		Do ("key escape", "click play", "click rate");
-		Assert.Equal ("mainmenu", Host.scene);
+		Assert.Equal ("mainmenu", Application.loadedLevelName);
 		Assert.NotNull (GameObject.Find ("exit"));
 		Assert.DoesNotContain ("market://", output.ToString ());
 		Do ("click no", "click rate");
@@ -57,7 +57,7 @@ public class GameTests {
 			Assert.NotNull (GameObject.Find ("lock" + n));
 		Do ("click car1");
 		Assert.Equal (1, PlayerPrefs.GetInt ("car"));
-		Assert.Equal ("SceneSelect", Host.scene);
+		Assert.Equal ("SceneSelect", Application.loadedLevelName);
 	}
 
 	[Theory]
@@ -70,7 +70,7 @@ public class GameTests {
 		Start ("CarSelect", price - 1);
 		Do ("click car" + car, "click car1");
 		Assert.NotNull (GameObject.Find ("unlockbg"));
-		Assert.Equal ("CarSelect", Host.scene);
+		Assert.Equal ("CarSelect", Application.loadedLevelName);
 		Assert.Equal (price - 1, PlayerPrefs.GetInt ("TotalCoins"));
 		Do ("click cancel");
 		PlayerPrefs.SetInt ("TotalCoins", price + 7);
@@ -78,20 +78,20 @@ public class GameTests {
 		Assert.Equal (7, PlayerPrefs.GetInt ("TotalCoins"));
 		Assert.Equal (1, PlayerPrefs.GetInt ("car" + car));
 		Assert.Null (GameObject.Find ("lock" + car));
-		Assert.Equal ("CarSelect", Host.scene);
+		Assert.Equal ("CarSelect", Application.loadedLevelName);
 		Do ("click car" + (car == 2 ? 3 : 2), "click car" + car);
-		Assert.Equal ("CarSelect", Host.scene);
+		Assert.Equal ("CarSelect", Application.loadedLevelName);
 		Do ("click cancel", "click car" + car);
 		Assert.Null (GameObject.Find ("unlockbg"));
 		Assert.Equal (car, PlayerPrefs.GetInt ("car"));
-		Assert.Equal ("SceneSelect", Host.scene);
+		Assert.Equal ("SceneSelect", Application.loadedLevelName);
 	}
 
 	[Fact]
 	public void CarPickerEscapeLoadsMainMenuAndAsksForInterstitial () {
 		Start ("CarSelect");
 		Do ("key escape");
-		Assert.Equal ("mainmenu", Host.scene);
+		Assert.Equal ("mainmenu", Application.loadedLevelName);
 		Assert.Contains ("AdMob: interstitial asked for", output.ToString ());
 	}
 
@@ -114,7 +114,7 @@ public class GameTests {
 	public void UpgradePlayLoadsLevel () {
 		Start ("CarUpgrade");
 		Do ("click play");
-		Assert.Equal ("path", Host.scene);
+		Assert.Equal ("path", Application.loadedLevelName);
 	}
 
 	[Theory]
@@ -123,7 +123,7 @@ public class GameTests {
 	public void UpgradeBackAndEscapeLoadSceneSelect (string line) {
 		Start ("CarUpgrade");
 		Do (line);
-		Assert.Equal ("SceneSelect", Host.scene);
+		Assert.Equal ("SceneSelect", Application.loadedLevelName);
 	}
 
 	[Fact]
@@ -148,13 +148,13 @@ public class GameTests {
 	public void PauseMenuButtonLoadsMenuRunningAndRestartReloadsLevel () {
 		Start ("path");
 		Do ("click pause", "click MenuButton");
-		Assert.Equal ("Menu", Host.scene);
+		Assert.Equal ("Menu", Application.loadedLevelName);
 		Assert.Equal (1, Time.timeScale);
 		Assert.Equal (1, AudioListener.volume);
 		Start ("path");
 		Do ("click pause", "click restart");
 		Assert.False (Application.quitting);
-		Assert.Equal ("path", Host.scene);
+		Assert.Equal ("path", Application.loadedLevelName);
 		Assert.Equal (1, Time.timeScale);
 		Assert.Null (GameObject.Find ("pause panel"));
 	}
