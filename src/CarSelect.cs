@@ -24,9 +24,8 @@ public class CarSelect : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		coinsTM.text = " " + PlayerPrefs.GetInt("TotalCoins").ToString ();
+		coinsTM.text = " " + PlayerPrefs.GetInt("TotalCoins");
 		coins = PlayerPrefs.GetInt ("TotalCoins");
-		string str = " " + PlayerPrefs.GetInt ("TotalCoins");
 		
 		
 		// A missing "carN" key reads as 0, so every car after car1 starts locked until a purchase

@@ -17,9 +17,8 @@ public class getcoin : MonoBehaviour {
 	int count;
 	void Start () {
 	Coins = PlayerPrefs.GetInt ("TotalCoins");
-		string Scoins = " " + Coins;
 		Coin = 0;
-		CoinText.text = Scoins;
+		CoinText.text = " " + Coins;
 		DistanceText.text = "0";
 	}	
 	public GUIText DistanceText;
@@ -48,8 +47,7 @@ public class getcoin : MonoBehaviour {
 			Coin = Coin + 5;
 			// Saved on every pickup, so the total survives even if the run ends abruptly.
 			PlayerPrefs.SetInt ("TotalCoins", Coins);
-			string Scoins = " " + PlayerPrefs.GetInt ("TotalCoins");
-			CoinText.text = Scoins;
+			CoinText.text = " " + PlayerPrefs.GetInt ("TotalCoins");
 			// Knocks the coin away instead of destroying it; assumes every tagged coin has a
 			// Rigidbody2D.
 			other.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(40f, 20f);
@@ -61,8 +59,7 @@ public class getcoin : MonoBehaviour {
 
 			Coin = Coin + 10;
 			PlayerPrefs.SetInt ("TotalCoins", Coins);
-			string Scoins = " " + PlayerPrefs.GetInt ("TotalCoins");
-			CoinText.text = Scoins;
+			CoinText.text = " " + PlayerPrefs.GetInt ("TotalCoins");
 			other.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(40f, 20f);
 			GetComponent<AudioSource> ().clip = coinsaudio;
 			GetComponent<AudioSource> ().Play ();
@@ -72,8 +69,7 @@ public class getcoin : MonoBehaviour {
 
 			Coin = Coin + 50;
 			PlayerPrefs.SetInt ("TotalCoins", Coins);
-			string Scoins = " " + PlayerPrefs.GetInt ("TotalCoins");
-			CoinText.text = Scoins;
+			CoinText.text = " " + PlayerPrefs.GetInt ("TotalCoins");
 			other.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(40f, 20f);
 			GetComponent<AudioSource> ().clip = coinsaudio;
 			GetComponent<AudioSource> ().Play ();
@@ -82,8 +78,7 @@ public class getcoin : MonoBehaviour {
 			Coins = Coins + 100;
 			Coin = Coin + 100;
 			PlayerPrefs.SetInt ("TotalCoins", Coins);
-			string Scoins = " " + PlayerPrefs.GetInt ("TotalCoins");
-			CoinText.text = Scoins;
+			CoinText.text = " " + PlayerPrefs.GetInt ("TotalCoins");
 			other.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(40f, 20f);
 			GetComponent<AudioSource> ().clip = coinsaudio;
 			GetComponent<AudioSource> ().Play ();
@@ -92,8 +87,7 @@ public class getcoin : MonoBehaviour {
 			Coins = Coins + 500;
 			Coin = Coin + 500;
 			PlayerPrefs.SetInt ("TotalCoins", Coins);
-			string Scoins = " " + PlayerPrefs.GetInt ("TotalCoins");
-			CoinText.text = Scoins;
+			CoinText.text = " " + PlayerPrefs.GetInt ("TotalCoins");
 			other.gameObject.GetComponent<Rigidbody2D>().velocity = new Vector2(40f, 20f);
 			GetComponent<AudioSource> ().clip = coinsaudio;
 			GetComponent<AudioSource> ().Play ();
