@@ -30,7 +30,7 @@ public class Menucar : MonoBehaviour {
 		// The Escape key opens the quit confirmation instead of quitting straight away.
 		if(Input.GetKeyDown("escape"))
 		{
-					Exit.gameObject.SetActive (true);
+					Exit.SetActive (true);
 					Yes.SetActive (true);
 					No.SetActive (true);
 					end = true;

@@ -31,7 +31,7 @@ public class PauseMenu1 : MonoBehaviour {
 			// paused.
 			if (Input.GetMouseButtonDown (0)) {
 				if (hit.collider.name == "pause") {
-					PauseMenu.gameObject.SetActive(true);
+					PauseMenu.SetActive(true);
 					AudioListener.volume=0;
 					Time.timeScale=0;
 					pause=true;
@@ -42,7 +42,7 @@ public class PauseMenu1 : MonoBehaviour {
 					AudioListener.volume=1;
 					pause=false;
 				
-					PauseMenu.gameObject.SetActive(false);
+					PauseMenu.SetActive(false);
 				}
 				else if (hit.collider.name == "restart")
 				{

@@ -72,7 +72,6 @@ namespace UnityEngine {
 		}
 
 		public bool activeSelf { get { return active; } }
-		public GameObject gameObject { get { return this; } }
 
 		// Calls the method of that name on every component that has one.
 		public void SendMessage (string methodName, object value) {
